@@ -1,0 +1,29 @@
+// A stand-in for Unity's UnityEngine, not the engine: only the members that CharacterMenu uses.
+using System.Collections.Generic;
+
+namespace UnityEngine {
+	public class GameObject {
+		public string name;
+		public bool activeSelf = true;
+		public GameObject(string name) { this.name = name; }
+		public GameObject gameObject { get { return this; } }
+		public void SetActive(bool value) { activeSelf = value; }
+	}
+
+	public class MonoBehaviour {
+		public GameObject gameObject { get; } = new GameObject("");
+	}
+
+	// Kept in memory for the run.
+	public static class PlayerPrefs {
+		static Dictionary<string, int> ints = new Dictionary<string, int>();
+		public static int GetInt(string key, int defaultValue = 0) { return ints.TryGetValue(key, out int value) ? value : defaultValue; }
+		public static void SetInt(string key, int value) { ints[key] = value; }
+	}
+}
+
+namespace UnityEngine.UI {
+	public class Text {
+		public string text;
+	}
+}
