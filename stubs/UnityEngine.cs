@@ -6,19 +6,18 @@ namespace UnityEngine {
 		public string name;
 		public bool activeSelf = true;
 		public GameObject(string name) { this.name = name; }
-		public GameObject gameObject { get { return this; } }
-		public void SetActive(bool value) { activeSelf = value; }
+		public GameObject gameObject => this;
+		public void SetActive(bool value) => activeSelf = value;
 	}
 
 	public class MonoBehaviour {
 		public GameObject gameObject { get; } = new GameObject("");
 	}
 
-	// Kept in memory for the run.
 	public static class PlayerPrefs {
-		static Dictionary<string, int> ints = new Dictionary<string, int>();
-		public static int GetInt(string key, int defaultValue = 0) { return ints.TryGetValue(key, out int value) ? value : defaultValue; }
-		public static void SetInt(string key, int value) { ints[key] = value; }
+		static Dictionary<string, int> ints = new();
+		public static int GetInt(string key, int defaultValue = 0) => ints.TryGetValue(key, out int value) ? value : defaultValue;
+		public static void SetInt(string key, int value) => ints[key] = value;
 	}
 }
 

@@ -1,9 +1,8 @@
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
-// PlayerPrefs is shared in the run, so each test sets the keys it reads.
+// PlayerPrefs is shared, so each test saves the keys it reads.
 public class CharacterMenuTests {
 
 	static void Save(int selected, int red, int green, int coins)
@@ -16,8 +15,8 @@ public class CharacterMenuTests {
 
 	static CharacterMenu Open()
 	{
-		CharacterMenu menu = new CharacterMenu { characters = new[] { new GameObject("Blue"), new GameObject("Red"), new GameObject("Green") },
-			price = new[] { 0, 100, 250 }, priceTxt = new Text(), lockImg = new GameObject("Lock"), SelButton = new GameObject("Select"),
+		CharacterMenu menu = new() { characters = new[] { new GameObject("Blue"), new GameObject("Red"), new GameObject("Green") },
+			price = new[] { 0, 100, 250 }, priceTxt = new UnityEngine.UI.Text(), lockImg = new GameObject("Lock"), SelButton = new GameObject("Select"),
 			cashDialog = new GameObject("Cash"), selectedText = new GameObject("Selected") };
 		typeof(CharacterMenu).GetMethod("Start", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, null);
 		return menu;
