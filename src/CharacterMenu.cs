@@ -140,7 +140,7 @@ public class CharacterMenu : MonoBehaviour {
 
 	public void BuyVehicle()
 	{
-		if(PlayerPrefs.GetInt("TotalCoins")>price[listIndex])
+		if(PlayerPrefs.GetInt("TotalCoins")>=price[listIndex])
 		{
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-price[listIndex]);
 			lockImg.SetActive (false);

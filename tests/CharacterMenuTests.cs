@@ -80,6 +80,10 @@ public class CharacterMenuTests {
 		Assert.True(menu.cashDialog.activeSelf);
 		Assert.Equal(50, PlayerPrefs.GetInt("TotalCoins"));
 		Assert.True(menu.lockImg.activeSelf);
+		PlayerPrefs.SetInt("TotalCoins", 250);
+		menu.BuyVehicle();
+		Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Green"));
 	}
 
 	[Fact]
