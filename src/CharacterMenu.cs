@@ -54,7 +54,7 @@ public class CharacterMenu : MonoBehaviour {
 		{
 			// Ownership is keyed by the GameObject name, so renaming a character loses its
 			// purchase.
-			if(PlayerPrefs.GetInt(characters[listIndex].gameObject.name, 0)==1)
+			if(PlayerPrefs.GetInt(characters[listIndex].name, 0)==1)
 			{
 				lockImg.SetActive(false);
 				SelButton.SetActive(true);
@@ -100,7 +100,7 @@ public class CharacterMenu : MonoBehaviour {
 		}
 		if(listIndex > 0)
 		{
-			if(PlayerPrefs.GetInt(characters[listIndex].gameObject.name, 0)==1)
+			if(PlayerPrefs.GetInt(characters[listIndex].name, 0)==1)
 			{
 				lockImg.SetActive(false);
 				SelButton.SetActive(true);
@@ -145,7 +145,7 @@ public class CharacterMenu : MonoBehaviour {
 			PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins")-price[listIndex]);
 			lockImg.SetActive (false);
 			SelButton.SetActive (true);
-			PlayerPrefs.SetInt(characters[listIndex].gameObject.name,1);
+			PlayerPrefs.SetInt(characters[listIndex].name,1);
 		}
 		else
 		{
